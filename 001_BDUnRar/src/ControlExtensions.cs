@@ -29,6 +29,6 @@ public static class ControlExtensions
 			}
 		}
         catch (Exception _)
-        { }
+        { throw; }
 	}
 }
