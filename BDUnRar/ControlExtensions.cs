@@ -28,7 +28,7 @@ public static class ControlExtensions
 				Thread.CurrentThread.Abort();
 			}
 		}
-        catch (Exception _)
+        catch (Exception)
         { throw; }
 	}
 }
